@@ -1,0 +1,48 @@
+using UnityEngine;
+using System.Collections;
+
+public class PrivacyPolicy : MonoBehaviour
+{
+	public GameObject black;
+	public GameObject declinePanel;
+	// Use this for initialization
+	void Start ()
+	{
+		Time.timeScale = 1;
+		
+		if (PlayerPrefs.GetInt ("accept") == 1) {
+			black.SetActive (true);
+			Application.LoadLevel ("Main_Menu");
+		}
+	}
+
+	// Update is called once per frame
+	void Update ()
+	{
+	
+	}
+
+	public void Accept ()
+	{
+		PlayerPrefs.SetInt ("accept",1);
+		Application.LoadLevel ("Main_Menu");
+	}
+
+	public void Decline ()
+	{
+		declinePanel.SetActive (true);
+		StartCoroutine(Remove());
+	}
+
+	public void PrivacyPolicyLink ()
+	{
+		Application.OpenURL ("https://studio.example/p/privacy-policy.html");
+	}
+
+	IEnumerator Remove()
+	{
+		yield return new WaitForSeconds (4);
+		declinePanel.SetActive (false);
+		yield return null;
+	}
+}
