@@ -87,7 +87,7 @@ public class CarSelection : MonoBehaviour
 	public void MainMenu ()
 	{
 		Time.timeScale = 1;
-		Application.LoadLevel ("MainMenu");
+		Application.LoadLevel ("Main_Menu");
 	}
 
 	public void buy6 ()

@@ -25,6 +25,8 @@ public class CheckPoints : MonoBehaviour
 
 	void Update ()
 	{
+		if (currentIndex >= checkPoints.Length)
+			return;
 		car = GameObject.FindGameObjectWithTag ("Player");
 		float distance = Vector3.Distance (checkPoints [currentIndex].transform.position, car.transform.position);
         if (arrowScript)

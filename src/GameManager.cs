@@ -67,7 +67,7 @@ public class GameManager:MonoBehaviour
 	public void MainMenu ()
 	{
 		Time.timeScale = 1;
-		Application.LoadLevel ("MainMenu");
+		Application.LoadLevel ("Main_Menu");
 	}
 
 }

@@ -42,7 +42,7 @@ public class GuiManager : MonoBehaviour
 		timer = 0;
 		loading.SetActive (true);
 		if (Application.loadedLevelName == "Level_FreeMode") {
-			leveltime = 500000000000;
+			leveltime = 500000000;
 		} else {
 			leveltime = 100;
 		}
