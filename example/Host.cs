@@ -62,13 +62,14 @@ public static class Host
 		if (names.Length != 2 || shownWith.ContainsKey (button) && !shownWith [button].activeSelf || lockedBy.ContainsKey (button) && lockedBy [button].activeSelf)
 			return false;
 		foreach (GameObject o in Engine.objects)
-			foreach (Component script in o.components) {
-				MethodInfo method = script.GetType ().GetMethod (names [1], BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, Type.EmptyTypes);
-				if (o.activeSelf && script.GetType ().Name == names [0] && method != null) {
-					method.Invoke (script, null);
-					return true;
+			foreach (Component script in o.components)
+				if (o.activeSelf && script.GetType ().Name == names [0]) {
+					MethodInfo method = script.GetType ().GetMethod (names [1], BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, Type.EmptyTypes);
+					if (method != null) {
+						method.Invoke (script, null);
+						return true;
+					}
 				}
-			}
 		return false;
 	}
 

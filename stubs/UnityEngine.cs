@@ -376,9 +376,11 @@ namespace UnityEngine
 		static void Contacts ()
 		{
 			List<Collider> colliders = new List<Collider> ();
-			foreach (GameObject o in objects)
-				if (o.GetComponent<Collider> () != null)
-					colliders.Add (o.GetComponent<Collider> ());
+			foreach (GameObject o in objects) {
+				Collider collider = o.GetComponent<Collider> ();
+				if (collider != null)
+					colliders.Add (collider);
+			}
 			for (int i = 0; i < colliders.Count; i++)
 				for (int j = i + 1; j < colliders.Count; j++) {
 					Collider a = colliders [i], b = colliders [j];
