@@ -14,6 +14,7 @@ public class CheckPoints : MonoBehaviour
 	void Start ()
 	{
 		currentIndex = 0;
+		score = 0;
 	}
 
 	void FixedUpdate ()

@@ -92,6 +92,7 @@ public class GuiManager : MonoBehaviour
 				}
 				
 			}
+			Time.timeScale = 0;
 			PausePanel.SetActive (true);
 		}
 
@@ -110,7 +111,7 @@ public class GuiManager : MonoBehaviour
 			loading.SetActive(false);
 		}
 
-		if (leveltime <= 0 || collisionScript.failed) {
+		if ((leveltime <= 0 || collisionScript.failed) && !levelfail.activeSelf) {
 			Admob.Instance ().showNativeBannerRelative (new AdSize (550, 80), AdPosition.BOTTOM_CENTER, 0, "YOUR_ADMOB_NATIVE_BANNER_ID", "fail");
 			Admob.Instance ().showNativeBannerRelative (new AdSize (360, 280), AdPosition.TOP_LEFT, 0, "YOUR_ADMOB_NATIVE_LARGE_ID", "fail1");
 			Admob.Instance ().removeNativeBanner ("gamePlay");

@@ -39,6 +39,12 @@ public class LevelComplete : MonoBehaviour {
 			if (Application.loadedLevelName == "Level_9") {
 				PlayerPrefs.SetInt ("Level09", 1);
 			}
+			if (Application.loadedLevelName == "Level_10") {
+				PlayerPrefs.SetInt ("Level010", 1);
+			}
+			if (Application.loadedLevelName == "Level_11") {
+				PlayerPrefs.SetInt ("Level011", 1);
+			}
 		}
 	}
 

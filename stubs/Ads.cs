@@ -13,7 +13,7 @@ namespace admob
 
 		static Admob instance;
 		bool initialised, loaded;
-		HashSet<string> banners = new HashSet<string> ();
+		List<string> banners = new List<string> ();
 
 		public static Admob Instance ()
 		{
@@ -49,13 +49,13 @@ namespace admob
 
 		public void showNativeBannerRelative (AdSize size, int position, int y, string unitId, string name)
 		{
-			if (banners.Add (name))
-				Console.WriteLine ("[ad] AdMob banner " + name + " " + size.width + "x" + size.height);
+			banners.Add (name);
+			Console.WriteLine ("[ad] AdMob banner " + name + " " + size.width + "x" + size.height);
 		}
 
 		public void removeNativeBanner (string name)
 		{
-			if (banners.Remove (name))
+			while (banners.Remove (name))
 				Console.WriteLine ("[ad] AdMob banner " + name + " off");
 		}
 	}

@@ -14,7 +14,6 @@ public class GameTests : IDisposable
 	public GameTests ()
 	{
 		Environment.SetEnvironmentVariable ("PLAYERPREFS", prefs);
-		CheckPoints.score = 0;
 		Host.Begin ();
 	}
 
@@ -134,6 +133,8 @@ public class GameTests : IDisposable
 		Do ("GuiManager.Next");
 		InScene ("Levels");
 		Assert.False (Shown ("level1"));
+		Do ("LevelManager.Level02", "drive FinishLine");
+		Assert.Equal (5 + 6 * 35, PlayerPrefs.GetInt ("Amount"));
 	}
 
 	[Fact]
@@ -150,6 +151,12 @@ public class GameTests : IDisposable
 			Do ("drive TrafficCar", "drive CheckPoint1");
 		Assert.Equal (0, Host.Find ("HealthBar").GetComponent<Image> ().fillAmount);
 		Assert.True (Shown ("levelfail"));
+		TextWriter console = Console.Out;
+		StringWriter ads = new StringWriter ();
+		Console.SetOut (ads);
+		Do ("drive TrafficCar");
+		Console.SetOut (console);
+		Assert.DoesNotContain ("banner fail", ads.ToString ());
 	}
 
 	[Fact]
@@ -159,6 +166,8 @@ public class GameTests : IDisposable
 		Do ("LevelManager.Level01", "GuiManager.Pause");
 		Assert.True (Shown ("PausePanel"));
 		Assert.Equal (0, Time.timeScale);
+		Do ("GuiManager.Resume", "key Escape", "wait 1");
+		Assert.Equal ("100", Host.Find ("Timer").GetComponent<Text> ().text);
 		Do ("GuiManager.Resume");
 		Assert.False (Shown ("PausePanel"));
 		Do ("GameManager.Pause");
