@@ -14,7 +14,7 @@ public class CarSelection : MonoBehaviour
 	public GameObject select;
 	public GameObject next11;
 	public GameObject prev11;
-	private int a;
+	private int money;
 	private bool buy1=false;
 	// Use this for initialization
 	void Start ()
@@ -34,9 +34,9 @@ public class CarSelection : MonoBehaviour
 			Application.LoadLevel ("Main_Menu");
 		}
 
-		a = PlayerPrefs.GetInt("Amount");
+		money = PlayerPrefs.GetInt("Amount");
 
-		Amount.text = a.ToString ();
+		Amount.text = money.ToString ();
 		if (currentIndex == 0) {
 			playercar2.SetActive (false);
 			select.SetActive (true);
@@ -92,9 +92,9 @@ public class CarSelection : MonoBehaviour
 
 	public void buy6 ()
 	{
-		if (a >= 1000) {
-			a = a - 1000;
-			PlayerPrefs.SetInt ("Amount", a);
+		if (money >= 1000) {
+			money = money - 1000;
+			PlayerPrefs.SetInt ("Amount", money);
 			PlayerPrefs.SetInt ("purchase1", 1);
 		} else {
 			lessmoneny.SetActive (true);

@@ -65,9 +65,9 @@ public class FinishCollaider : MonoBehaviour
 			MissionCompletePanel.SetActive (true);
 			Time.timeScale = 0;
 			MissionComplete = true;
-            int a = PlayerPrefs.GetInt("Amount");
-			a += CheckPoints.score;
-			PlayerPrefs.SetInt ("Amount", a);
+            int money = PlayerPrefs.GetInt("Amount");
+			money += CheckPoints.score;
+			PlayerPrefs.SetInt ("Amount", money);
 			Admob.Instance ().removeNativeBanner ("gamePlay");
 
 			Admob.Instance ().showNativeBannerRelative (new AdSize (550, 80),  AdPosition.BOTTOM_CENTER, 0, "YOUR_ADMOB_NATIVE_BANNER_ID", "complete");

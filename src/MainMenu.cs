@@ -21,9 +21,9 @@ public class MainMenu : MonoBehaviour
 		adBool1 = true;
 		adclosed = false;
 		adbool = true;
-		int a = PlayerPrefs.GetInt ("start");
-		a++;
-		PlayerPrefs.SetInt ("start",a);
+		int starts = PlayerPrefs.GetInt ("start");
+		starts++;
+		PlayerPrefs.SetInt ("start",starts);
 		if (PlayerPrefs.GetInt ("start") == 1) {
 			rateUs.SetActive (true);
 			PlayerPrefs.SetInt ("start",1);
